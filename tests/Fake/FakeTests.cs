@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Belnedex.Revit.Infrastructure.Common.Fake;
@@ -20,6 +21,17 @@ namespace Belnedex.Revit.Infrastructure.Common.Tests.Fake
 
             repository.Save(option);
             Assert.Equal("changed", repository.Find().RugFamilyDirectoryPath);
+        }
+
+        [Fact]
+        public void Factories_NameShippedSampleFamilyFiles()
+        {
+            var files = FakeFactories.CreateFakeResourceFileDto();
+            var source = Path.Combine(AppContext.BaseDirectory, "Fake", "Resources");
+
+            Assert.All(new[] { files.AcOutdoorFamily, files.AcIndoorFamily, files.VFanFamily },
+                name => Assert.True(File.Exists(Path.Combine(source, name)), name));
+            Assert.EndsWith(Path.Combine("Fake", "Resources"), FakeFactories.CreateFakeResourceDirectoryDto().Source);
         }
 
         [Fact]
