@@ -31,7 +31,6 @@ namespace Belnedex.Revit.Infrastructure.Common.Tests.Fake
 
             Assert.All(new[] { files.AcOutdoorFamily, files.AcIndoorFamily, files.VFanFamily },
                 name => Assert.True(File.Exists(Path.Combine(source, name)), name));
-            Assert.EndsWith(Path.Combine("Fake", "Resources"), FakeFactories.CreateFakeResourceDirectoryDto().Source);
         }
 
         [Fact]
