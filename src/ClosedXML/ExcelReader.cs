@@ -171,6 +171,8 @@ namespace Belnedex.Revit.Infrastructure.Common.ClosedXML
                     case XLDataType.DateTime:
                         // Dates keep only the day part.
                         return value.GetDateTime().ToString("yyyy-MM-dd");
+                    case XLDataType.TimeSpan:
+                        return value.GetTimeSpan().ToString();
                     default:
                         return value.GetText();
                 }
