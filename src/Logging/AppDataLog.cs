@@ -28,12 +28,11 @@ namespace Belnedex.Revit.Infrastructure.Common.Logging
             var logLine = $"[{groupLabel}] {paramName}: {reason}";
             try
             {
-                const string fileName = "addin.log";
                 var folder = Path.Combine(
                     Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                    "B-LOOP-for-Revit",
-                    "Logs");
-                var filePath = Path.Combine(folder, fileName);
+                    AppConstants.AddinName,
+                    AppConstants.Log.LogDirectory);
+                var filePath = Path.Combine(folder, AppConstants.Log.LogFileName);
                 Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 File.AppendAllText(filePath, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {logLine}{Environment.NewLine}");
             }

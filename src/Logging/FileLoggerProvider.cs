@@ -17,7 +17,7 @@ namespace Belnedex.Revit.Infrastructure.Common.Logging
         {
             // CommonApplicationDataにファイルを書くと管理者権限がないと書き込めないため、
             // ApplicationDataに書く。
-            _defaultFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "B-LOOP-for-Revit", "Logs", "addin.log");
+            _defaultFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppConstants.AddinName, AppConstants.Log.LogDirectory, AppConstants.Log.LogFileName);
         }
 
         public FileLoggerProvider()
