@@ -112,8 +112,7 @@ namespace Belnedex.Revit.Infrastructure.Common.ClosedXML
             }
             else
             {
-                var temp = _mappingDictionary[categoryCode];
-                foreach (var item in temp)
+                foreach (var item in _mappingDictionary[categoryCode])
                 {
                     yield return new ParameterDto(item);
                 }

@@ -35,7 +35,6 @@ namespace Belnedex.Revit.Infrastructure.Common.ClosedXML
             // unchanged.
             try
             {
-                var fileName = Path.GetFileName(filePath);
                 var tasks = new List<Task<ExcelSheetDto>>();
                 using (var workBook = new XLWorkbook(filePath))
                 {
