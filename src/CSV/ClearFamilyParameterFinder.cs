@@ -35,11 +35,11 @@ namespace Belnedex.Revit.Infrastructure.Common.CSV
                     Type = ConvertToString(row["Type"]),
                     Unit = ConvertToString(row["Unit"]),
                 };
-                var bipKeyStrng = ConvertToString(row["BIPKey"]);
+                var bipKeyString = ConvertToString(row["BIPKey"]);
                 // An empty BIPKey or GUID leaves the DTO property at its default.
-                if (!string.IsNullOrEmpty(bipKeyStrng))
+                if (!string.IsNullOrEmpty(bipKeyString))
                 {
-                    dto.BIPKey = new Domain.ValueObjects.BIPKey(bipKeyStrng);
+                    dto.BIPKey = new Domain.ValueObjects.BIPKey(bipKeyString);
                 }
                 var guid = ConvertToString(row["GUID"]);
                 if (!string.IsNullOrEmpty(guid))

@@ -95,13 +95,13 @@ namespace Belnedex.Revit.Infrastructure.Common.ClosedXML
         /// <returns></returns>
         public static ExcelRecordDto ReadRecord(IXLWorksheet workSheet, int rowIndex, IEnumerable<int> columnIndexes)
         {
-            var exelRecordDto = new ExcelRecordDto(rowIndex);
+            var excelRecordDto = new ExcelRecordDto(rowIndex);
             foreach (var column in columnIndexes)
             {
                 var excelCellDto = ReadCell(workSheet, rowIndex, column);
-                exelRecordDto.AddCell(excelCellDto);
+                excelRecordDto.AddCell(excelCellDto);
             }
-            return exelRecordDto;
+            return excelRecordDto;
         }
 
         /// <summary>

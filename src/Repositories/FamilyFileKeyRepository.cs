@@ -88,18 +88,18 @@ namespace Belnedex.Revit.Infrastructure.Common.Repositories
                 // the loop before the last row index.
                 for (var row = 3; row <= sheet.RowCount; row++)
                 {
-                    var row2Cell = sheet.ToStringValue(row, 2); //　カタログUniqueID
-                    var row3Cell = sheet.ToStringValue(row, 3); //機器種類（分類）
-                    var row5Cell = sheet.ToStringValue(row, 5); //　Family名 
+                    var catalogUidText = sheet.ToStringValue(row, 2); //　カタログUniqueID
+                    var groupKey = sheet.ToStringValue(row, 3); //機器種類（分類）
+                    var familyName = sheet.ToStringValue(row, 5); //　Family名 
 
-                    if (Guid.TryParse(row2Cell, out var uid) && !string.IsNullOrWhiteSpace(row5Cell))
+                    if (Guid.TryParse(catalogUidText, out var uid) && !string.IsNullOrWhiteSpace(familyName))
                     {
                         if (!resultDictionary.ContainsKey(uid))
                         {
                             resultDictionary[uid] = new Dictionary<string, string>();
                         }
                         // キーが重複しても問題ないように上書き
-                        resultDictionary[uid][row3Cell] = row5Cell;
+                        resultDictionary[uid][groupKey] = familyName;
                     }
                 }
             }

@@ -72,7 +72,7 @@ namespace Belnedex.Revit.Infrastructure.Common.Repositories
         private Dictionary<string, FamilyFileDto> ReadMaster()
         {
             var sheets = ExcelReader.ReadBookAsync(Path.Combine(_assemblyDirPath, "Resources", "Excel", _mappingFileName)).Result;
-            Dictionary<string, FamilyFileDto> dictionaly = new Dictionary<string, FamilyFileDto>();
+            Dictionary<string, FamilyFileDto> dictionary = new Dictionary<string, FamilyFileDto>();
             // If the named sheet is missing, the result is an empty master rather than an error.
             var sheet = sheets.FirstOrDefault(x => x.Name == _mappingSheetName);
             if (sheet != null)
@@ -87,7 +87,7 @@ namespace Belnedex.Revit.Infrastructure.Common.Repositories
                     if (Enum.TryParse<FamilyFileCategory>(sheet.ToStringValue(row, 5), out var result))
                     {
                         // A duplicate key in column 2 keeps the last row.
-                        dictionaly[key] = new FamilyFileDto(key, name, folder, result);
+                        dictionary[key] = new FamilyFileDto(key, name, folder, result);
                     }
                     else
                     {
@@ -95,7 +95,7 @@ namespace Belnedex.Revit.Infrastructure.Common.Repositories
                     }
                 }
             }
-            return dictionaly;
+            return dictionary;
         }
         #endregion
 
